@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Goes back to the Information scene when the attached button is clicked.
+/// </summary>
+public class VolverAInformacionButton : MonoBehaviour
+{
+
+    Button btn;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        btn = GetComponent<Button>();
+        btn.onClick.AddListener(TaskOnClick);
+    }
+
+    void TaskOnClick()
+    {
+        SceneManager.LoadScene("Information");
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
