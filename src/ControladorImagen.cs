@@ -97,7 +97,7 @@ public class ControladorImagen : MonoBehaviour
     /// Counts every answer, right or wrong, and flags the picture so it is not drawn again; the
     /// "-bd" key is set only on a correct answer.
     /// </summary>
-    public void ChechAnswer(string respuesta)
+    public void CheckAnswer(string respuesta)
     {
         PlayerPrefs.SetInt("contadorPreguntas", PlayerPrefs.GetInt("contadorPreguntas") + 1);
 

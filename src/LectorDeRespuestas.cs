@@ -24,7 +24,7 @@ public class LectorDeRespuestas : MonoBehaviour
     {
         ControladorImagen script = treeImage.GetComponent<ControladorImagen>();
 
-        script.ChechAnswer(btn.GetComponentInChildren<Text>().text);
+        script.CheckAnswer(btn.GetComponentInChildren<Text>().text);
 
     }
 }
