@@ -17,7 +17,7 @@ public class ControladorImagen : MonoBehaviour
         "Hierba puntera", "Balo"
     };
 
-    ArrayList tmp = new ArrayList();
+    ArrayList opciones = new ArrayList();
 
     ArrayList respondidas = new ArrayList();
 
@@ -47,47 +47,47 @@ public class ControladorImagen : MonoBehaviour
 
         // The correct name goes in first; the answer check compares button text to the sprite
         // name, so sprite names must match entries in nombresArboles exactly.
-        tmp.Add(imagenElegida.name);
+        opciones.Add(imagenElegida.name);
 
         // Adds three distinct distractor names, giving four options; needs at least four distinct
         // names in the list.
         for (int indice = 0; indice <= 2; indice++)
         {
-            string temporal = nombresArboles[Random.Range(0, nombresArboles.Length)];
-            if (tmp != null)
+            string opcion = nombresArboles[Random.Range(0, nombresArboles.Length)];
+            if (opciones != null)
             {
-                while (tmp.Contains(temporal))
+                while (opciones.Contains(opcion))
                 {
-                    temporal = nombresArboles[Random.Range(0, nombresArboles.Length)];
+                    opcion = nombresArboles[Random.Range(0, nombresArboles.Length)];
                 }
             }
 
-            tmp.Add(temporal);
+            opciones.Add(opcion);
 
         }
 
-        for (int indice = 0; indice < tmp.Count; indice++)
+        for (int indice = 0; indice < opciones.Count; indice++)
         {
-            Debug.Log(tmp[indice]);
+            Debug.Log(opciones[indice]);
         }
 
         // Each draw removes the chosen entry, so the four buttons get the four names in random
-        // order and tmp ends empty.
-        int random = Random.Range(0, tmp.Count);
-        r1.GetComponentInChildren<Text>().text = (string)tmp[random];
-        tmp.RemoveAt(random);
+        // order and opciones ends empty.
+        int random = Random.Range(0, opciones.Count);
+        r1.GetComponentInChildren<Text>().text = (string)opciones[random];
+        opciones.RemoveAt(random);
 
-        random = Random.Range(0, tmp.Count);
-        r2.GetComponentInChildren<Text>().text = (string)tmp[random];
-        tmp.RemoveAt(random);
+        random = Random.Range(0, opciones.Count);
+        r2.GetComponentInChildren<Text>().text = (string)opciones[random];
+        opciones.RemoveAt(random);
 
-        random = Random.Range(0, tmp.Count);
-        r3.GetComponentInChildren<Text>().text = (string)tmp[random];
-        tmp.RemoveAt(random);
+        random = Random.Range(0, opciones.Count);
+        r3.GetComponentInChildren<Text>().text = (string)opciones[random];
+        opciones.RemoveAt(random);
 
-        random = Random.Range(0, tmp.Count);
-        r4.GetComponentInChildren<Text>().text = (string)tmp[random];
-        tmp.RemoveAt(random);
+        random = Random.Range(0, opciones.Count);
+        r4.GetComponentInChildren<Text>().text = (string)opciones[random];
+        opciones.RemoveAt(random);
     }
 
 
