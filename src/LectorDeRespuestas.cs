@@ -22,9 +22,7 @@ public class LectorDeRespuestas : MonoBehaviour
 
     void TaskOnClick()
     {
-        ControladorImagen script = treeImage.GetComponent<ControladorImagen>();
-
-        script.CheckAnswer(btn.GetComponentInChildren<Text>().text);
+        treeImage.GetComponent<ControladorImagen>().CheckAnswer(btn.GetComponentInChildren<Text>().text);
 
     }
 }
